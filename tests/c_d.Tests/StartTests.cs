@@ -40,13 +40,13 @@ namespace c_d.Tests
         public void UsedUpTrialEndsTheProgram()
         {
             var trial = new byte[1686];
-            Assert.Equal(0, RunAlone(trial, "^Message$", "Return")[1685]);
+            Assert.Equal(0, RunAlone(trial, "^Message$", "key --window %1 Return")[1685]);
         }
 
         [Fact]
         public void MissingTrialFileEndsTheProgram()
         {
-            Assert.Null(RunAlone(null, "^Error$", "Return"));
+            Assert.Null(RunAlone(null, "^Error$", "key --window %1 Return"));
         }
     }
 }

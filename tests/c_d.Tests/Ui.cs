@@ -54,12 +54,15 @@ namespace c_d.Tests
         protected static List<string> Answer(Action action, params string[] replies)
         {
             var said = new List<string>();
+            var seen = new HashSet<Form>();
             var answered = new HashSet<Form>();
-            var timer = new Timer { Interval = 50 };
+            var timer = new Timer { Interval = 250 };
             timer.Tick += (sender, e) =>
             {
+                // A dialog is answered the tick after it is first seen: a file dialog that closes while it still
+                // fills its list of files can hang Mono.
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
-                if (dialog == null) return;
+                if (dialog == null || seen.Add(dialog)) return;
                 answered.Add(dialog);
                 var reply = said.Count < replies.Length ? replies[said.Count] : "Cancel";
                 var message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -87,10 +90,10 @@ namespace c_d.Tests
 
         /// <summary>
         /// Starts the built c_d.exe with mono in a folder of its own, with the given trial file (none for null),
-        /// waits for the window whose name matches, sends it the keys, and waits for the program to end.
+        /// waits for its window whose name matches, does the xdotool actions on it (%1), and waits for the program to end.
         /// Returns the trial file it leaves (null for none).
         /// </summary>
-        protected byte[] RunAlone(byte[] trial, string window, params string[] keys)
+        protected byte[] RunAlone(byte[] trial, string window, string actions)
         {
             var built = AppDomain.CurrentDomain.BaseDirectory;
             foreach (var file in Directory.GetFiles(built).Where(f => Path.GetFileName(f) != "ini.tap"))
@@ -102,12 +105,7 @@ namespace c_d.Tests
             {
                 try
                 {
-                    var id = Xdotool("search --sync --onlyvisible --name \"" + window + "\"").Split('\n')[0];
-                    foreach (var key in keys)
-                    {
-                        System.Threading.Thread.Sleep(500);
-                        Xdotool("key --window " + id + " " + key);
-                    }
+                    Xdotool("search --sync --onlyvisible --pid " + program.Id + " --name \"" + window + "\" sleep 0.5 " + actions);
                     Assert.True(program.WaitForExit(30000), "the program did not end");
                 }
                 finally
@@ -118,15 +116,12 @@ namespace c_d.Tests
             return File.Exists(PathOf("ini.tap")) ? File.ReadAllBytes(PathOf("ini.tap")) : null;
         }
 
-        static string Xdotool(string arguments)
+        static void Xdotool(string arguments)
         {
-            var start = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var xdotool = Process.Start(start))
+            using (var xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
             {
-                var output = xdotool.StandardOutput.ReadToEndAsync();
                 if (!xdotool.WaitForExit(30000)) xdotool.Kill();
                 Assert.True(xdotool.HasExited && xdotool.ExitCode == 0, "xdotool " + arguments + " failed");
-                return output.Result.Trim();
             }
         }
     }
