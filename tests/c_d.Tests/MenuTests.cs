@@ -80,8 +80,7 @@ namespace c_d.Tests
         [Fact]
         public void QuitEndsTheProgram()
         {
-            var trial = new byte[1685].Concat(new byte[] { 10 }).ToArray();
-            Assert.Equal(9, RunAlone(trial, @"\(Unregistered\)$", "mousemove --window %1 20 10 click 1 sleep 0.5 mousemove --window %1 40 73 click 1")[1685]);
+            Assert.Equal(9, RunAlone(FreshTrial, @"\(Unregistered\)$", "mousemove --window %1 20 10 click 1 sleep 0.5 mousemove --window %1 40 73 click 1")[1685]);
         }
     }
 }

@@ -27,10 +27,13 @@ namespace c_d.Tests
 
         protected string PathOf(string name) => Path.Combine(Dir, name);
 
+        /// <summary>The trial file as shipped: 1685 zero bytes, then the counter 10.</summary>
+        protected static byte[] FreshTrial => new byte[1685].Concat(new byte[] { 10 }).ToArray();
+
         /// <summary>A trial file as shipped (counter 10); below 10, a first start has written the serial first.</summary>
         protected static void WriteTrial(byte counter)
         {
-            File.WriteAllBytes(TrialPath, new byte[1685].Concat(new byte[] { 10 }).ToArray());
+            File.WriteAllBytes(TrialPath, FreshTrial);
             if (counter == 10) return;
             Open().Dispose();
             var trial = File.ReadAllBytes(TrialPath);
