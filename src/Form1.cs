@@ -1240,7 +1240,7 @@ namespace c_d
 				RijndaelManaged rijndaelManaged = new RijndaelManaged();
 				this.Button3.Enabled = false;
 				this.text5.Enabled = false;
-				FileStream fileStream = new FileStream(this.plainfile, FileMode.Open);
+				FileStream fileStream = new FileStream(this.plainfile, FileMode.Open, FileAccess.Read);
 				FileStream stream = new FileStream(this.encryptfile, FileMode.Create);
 				rijndaelManaged.GenerateKey();
 				rijndaelManaged.GenerateIV();
@@ -1334,8 +1334,7 @@ namespace c_d
 				RijndaelManaged rijndaelManaged = new RijndaelManaged();
 				this.Button4.Enabled = false;
 				this.text6.Enabled = false;
-				FileStream fileStream = new FileStream(this.decryptfile, FileMode.Create);
-				FileStream fileStream2 = new FileStream(this.encryptfile, FileMode.Open);
+				FileStream fileStream2 = new FileStream(this.encryptfile, FileMode.Open, FileAccess.Read);
 				byte[] entered = new byte[256];
 				byte len2 = checked((byte)Strings.Len(this.TextBox1.Text));
 				for (byte b2 = 1; b2 <= len2; b2 = checked((byte)(b2 + 1)))
@@ -1346,7 +1345,6 @@ namespace c_d
 				if (fileStream2.ReadByte() == -1)
 				{
 					Interaction.MsgBox("This file is corrupt and cannot be decrypted !", MsgBoxStyle.Critical, "Warning!!!");
-					fileStream.Close();
 					fileStream2.Close();
 					return;
 				}
@@ -1386,11 +1384,11 @@ namespace c_d
 				{
 					Interaction.MsgBox("The password you entered is incorrect. Please try again .", MsgBoxStyle.Critical, "Warning");
 					this.TextBox1.Text = "";
-					fileStream.Close();
 					fileStream2.Close();
 				}
 				else
 				{
+					FileStream fileStream = new FileStream(this.decryptfile, FileMode.Create);
 					this.ProgressBar1.Maximum = checked((int)fileStream2.Length);
 					fileStream2.Position = 0L;
 					byte[] key = new byte[32];

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -20,6 +21,16 @@ namespace c_d.Tests
             new Random(size).NextBytes(bytes);
             File.WriteAllBytes(PathOf("original.dat"), bytes);
             return PathOf("original.dat");
+        }
+
+        /// <summary>Makes the file read-only for every user, root too (chattr +i), or writable again.</summary>
+        static void ReadOnly(string path, bool on)
+        {
+            using (var chattr = Process.Start(new ProcessStartInfo("chattr", (on ? "+i \"" : "-i \"") + path + "\"") { UseShellExecute = false }))
+            {
+                chattr.WaitForExit();
+                if (on) Assert.Equal(0, chattr.ExitCode);
+            }
         }
 
         /// <summary>File > Open the encrypted file needs..., the upper Browse, the password, Encrypt.</summary>
@@ -108,19 +119,45 @@ namespace c_d.Tests
         }
 
         [Fact]
-        public void DecryptRefusesAWrongPasswordAndAShortFile()
+        public void EncryptAndDecryptReadOnlyFiles()
+        {
+            var original = Original(700);
+            ReadOnly(original, true);
+            try
+            {
+                using (var form = Open())
+                {
+                    Assert.Equal(new[] { "Info: Encrypt operations have completed !" }, Encrypt(form, original, PathOf("encrypted.dat"), "31", "OK"));
+                    ReadOnly(PathOf("encrypted.dat"), true);
+                    Assert.Equal(new[] { "Info: Decrypt operations have completed !" }, Decrypt(form, PathOf("encrypted.dat"), PathOf("decrypted.dat"), "31", "OK"));
+                }
+                Assert.Equal(File.ReadAllBytes(original), File.ReadAllBytes(PathOf("decrypted.dat")));
+            }
+            finally
+            {
+                ReadOnly(original, false);
+                ReadOnly(PathOf("encrypted.dat"), false);
+            }
+        }
+
+        [Fact]
+        public void DecryptRefusesAWrongPasswordAndAShortFileAndKeepsTheOutput()
         {
             var original = Original(200);
             File.WriteAllBytes(PathOf("short.dat"), new byte[48]);
+            File.WriteAllText(PathOf("kept.dat"), "kept");
             using (var form = Open())
             {
                 Encrypt(form, original, PathOf("encrypted.dat"), "1234", "OK");
-                Assert.Equal(new[] { "Warning: The password you entered is incorrect. Please try again ." },
-                    Decrypt(form, PathOf("encrypted.dat"), PathOf("wrong.dat"), "1243", "OK"));
+                Answer(form.MenuItem3.PerformClick, PathOf("encrypted.dat"));
+                Answer(form.Button4.PerformClick, PathOf("kept.dat"), "Yes");
+                form.TextBox1.Text = "1243";
+                Assert.Equal(new[] { "Warning: The password you entered is incorrect. Please try again ." }, Answer(form.Button2.PerformClick, "OK"));
                 Assert.Equal(new[] { "Warning!!!: This file is corrupt and cannot be decrypted !" },
                     Decrypt(form, PathOf("short.dat"), PathOf("short-out.dat"), "1234", "OK"));
             }
-            Assert.Equal(0, new FileInfo(PathOf("wrong.dat")).Length);
+            Assert.Equal("kept", File.ReadAllText(PathOf("kept.dat")));
+            Assert.False(File.Exists(PathOf("short-out.dat")));
         }
 
         [Fact]
