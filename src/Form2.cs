@@ -41,15 +41,7 @@ namespace c_d
         /// This setter and the other Label, Panel, PictureBox and GroupBox setters do nothing
         /// beyond storing the value. Only the LinkLabel setters wire events.
         /// </summary>
-        internal virtual Label Label3 { get { return _Label3; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label3 != null)
-                {
-                }
-
-                _Label3 = value;
-                if (_Label3 != null)
-                {
-                }
-            } }
+        internal virtual Label Label3 { get { return _Label3; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label3 = value; } }
 
         internal virtual LinkLabel LinkLabel5
         {
@@ -76,15 +68,7 @@ namespace c_d
             }
         }
 
-        internal virtual Label Label4 { get { return _Label4; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label4 != null)
-                {
-                }
-
-                _Label4 = value;
-                if (_Label4 != null)
-                {
-                }
-            } }
+        internal virtual Label Label4 { get { return _Label4; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label4 = value; } }
 
         internal virtual LinkLabel LinkLabel6
         {
@@ -104,15 +88,7 @@ namespace c_d
             }
         }
 
-        internal virtual PictureBox PictureBox1 { get { return _PictureBox1; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_PictureBox1 != null)
-                {
-                }
-
-                _PictureBox1 = value;
-                if (_PictureBox1 != null)
-                {
-                }
-            } }
+        internal virtual PictureBox PictureBox1 { get { return _PictureBox1; } [MethodImpl(MethodImplOptions.Synchronized)] set { _PictureBox1 = value; } }
 
         internal virtual LinkLabel LinkLabel4
         {
@@ -132,15 +108,7 @@ namespace c_d
             }
         }
 
-        internal virtual GroupBox GroupBox1 { get { return _GroupBox1; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_GroupBox1 != null)
-                {
-                }
-
-                _GroupBox1 = value;
-                if (_GroupBox1 != null)
-                {
-                }
-            } }
+        internal virtual GroupBox GroupBox1 { get { return _GroupBox1; } [MethodImpl(MethodImplOptions.Synchronized)] set { _GroupBox1 = value; } }
 
         internal virtual LinkLabel LinkLabel1
         {
@@ -160,125 +128,29 @@ namespace c_d
             }
         }
 
-        internal virtual Label Label1 { get { return _Label1; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label1 != null)
-                {
-                }
+        internal virtual Label Label1 { get { return _Label1; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label1 = value; } }
 
-                _Label1 = value;
-                if (_Label1 != null)
-                {
-                }
-            } }
+        internal virtual Label Label2 { get { return _Label2; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label2 = value; } }
 
-        internal virtual Label Label2 { get { return _Label2; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label2 != null)
-                {
-                }
+        internal virtual Label Label5 { get { return _Label5; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label5 = value; } }
 
-                _Label2 = value;
-                if (_Label2 != null)
-                {
-                }
-            } }
+        internal virtual Panel Panel1 { get { return _Panel1; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Panel1 = value; } }
 
-        internal virtual Label Label5 { get { return _Label5; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label5 != null)
-                {
-                }
+        internal virtual Label Label7 { get { return _Label7; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label7 = value; } }
 
-                _Label5 = value;
-                if (_Label5 != null)
-                {
-                }
-            } }
+        internal virtual Panel Panel2 { get { return _Panel2; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Panel2 = value; } }
 
-        internal virtual Panel Panel1 { get { return _Panel1; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Panel1 != null)
-                {
-                }
+        internal virtual Label Label6 { get { return _Label6; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label6 = value; } }
 
-                _Panel1 = value;
-                if (_Panel1 != null)
-                {
-                }
-            } }
+        internal virtual Label Label8 { get { return _Label8; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label8 = value; } }
 
-        internal virtual Label Label7 { get { return _Label7; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label7 != null)
-                {
-                }
+        internal virtual Label Label9 { get { return _Label9; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label9 = value; } }
 
-                _Label7 = value;
-                if (_Label7 != null)
-                {
-                }
-            } }
+        internal virtual Label Label10 { get { return _Label10; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label10 = value; } }
 
-        internal virtual Panel Panel2 { get { return _Panel2; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Panel2 != null)
-                {
-                }
+        internal virtual Label Label11 { get { return _Label11; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label11 = value; } }
 
-                _Panel2 = value;
-                if (_Panel2 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label6 { get { return _Label6; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label6 != null)
-                {
-                }
-
-                _Label6 = value;
-                if (_Label6 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label8 { get { return _Label8; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label8 != null)
-                {
-                }
-
-                _Label8 = value;
-                if (_Label8 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label9 { get { return _Label9; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label9 != null)
-                {
-                }
-
-                _Label9 = value;
-                if (_Label9 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label10 { get { return _Label10; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label10 != null)
-                {
-                }
-
-                _Label10 = value;
-                if (_Label10 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label11 { get { return _Label11; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label11 != null)
-                {
-                }
-
-                _Label11 = value;
-                if (_Label11 != null)
-                {
-                }
-            } }
-
-        internal virtual Label Label12 { get { return _Label12; } [MethodImpl(MethodImplOptions.Synchronized)] set { if (_Label12 != null)
-                {
-                }
-
-                _Label12 = value;
-                if (_Label12 != null)
-                {
-                }
-            } }
+        internal virtual Label Label12 { get { return _Label12; } [MethodImpl(MethodImplOptions.Synchronized)] set { _Label12 = value; } }
 
         private Label _Label3;
         private LinkLabel _LinkLabel5;
