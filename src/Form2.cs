@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace c_d
 {
@@ -213,7 +212,7 @@ namespace c_d
             // Label3
             // 
             Label3.AutoSize = true;
-            Label3.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label3.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0);
             Label3.ForeColor = Color.Black;
             Label3.Location = new Point(24, 304);
             Label3.Name = "Label3";
@@ -223,7 +222,7 @@ namespace c_d
             // 
             // LinkLabel5
             // 
-            LinkLabel5.Font = new Font("Courier New", 12f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, Conversions.ToByte("0"));
+            LinkLabel5.Font = new Font("Courier New", 12f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 0);
             LinkLabel5.Location = new Point(136, 304);
             LinkLabel5.Name = "LinkLabel5";
             LinkLabel5.Size = new Size(144, 24);
@@ -234,7 +233,7 @@ namespace c_d
             // Label4
             // 
             Label4.AutoSize = true;
-            Label4.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label4.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0);
             Label4.ForeColor = Color.Black;
             Label4.Location = new Point(24, 336);
             Label4.Name = "Label4";
@@ -244,7 +243,7 @@ namespace c_d
             // 
             // LinkLabel6
             // 
-            LinkLabel6.Font = new Font("Courier New", 12f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, Conversions.ToByte("0"));
+            LinkLabel6.Font = new Font("Courier New", 12f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 0);
             LinkLabel6.Location = new Point(136, 336);
             LinkLabel6.Name = "LinkLabel6";
             LinkLabel6.Size = new Size(328, 24);
@@ -267,7 +266,7 @@ namespace c_d
             // 
             LinkLabel4.AutoSize = true;
             LinkLabel4.BackColor = Color.YellowGreen;
-            LinkLabel4.Font = new Font("Courier New", 12f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            LinkLabel4.Font = new Font("Courier New", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             LinkLabel4.Location = new Point(16, 32);
             LinkLabel4.Name = "LinkLabel4";
             LinkLabel4.Size = new Size(164, 22);
@@ -279,7 +278,7 @@ namespace c_d
             // 
             GroupBox1.Controls.Add(LinkLabel1);
             GroupBox1.Controls.Add(LinkLabel4);
-            GroupBox1.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            GroupBox1.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             GroupBox1.ForeColor = Color.Red;
             GroupBox1.Location = new Point(120, 208);
             GroupBox1.Name = "GroupBox1";
@@ -291,7 +290,7 @@ namespace c_d
             // LinkLabel1
             // 
             LinkLabel1.AutoSize = true;
-            LinkLabel1.Font = new Font("Courier New", 12f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            LinkLabel1.Font = new Font("Courier New", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             LinkLabel1.Location = new Point(195, 32);
             LinkLabel1.Name = "LinkLabel1";
             LinkLabel1.Size = new Size(95, 22);
@@ -302,7 +301,7 @@ namespace c_d
             // Label1
             // 
             Label1.AutoSize = true;
-            Label1.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label1.Font = new Font("Arial", 12f, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, 0);
             Label1.ForeColor = Color.Black;
             Label1.Location = new Point(24, 14);
             Label1.Name = "Label1";
@@ -313,7 +312,7 @@ namespace c_d
             // Label2
             // 
             Label2.AutoSize = true;
-            Label2.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label2.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label2.Location = new Point(16, 40);
             Label2.Name = "Label2";
             Label2.Size = new Size(209, 17);
@@ -323,7 +322,7 @@ namespace c_d
             // Label5
             // 
             Label5.AutoSize = true;
-            Label5.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label5.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label5.Location = new Point(16, 64);
             Label5.Name = "Label5";
             Label5.Size = new Size(176, 17);
@@ -346,7 +345,7 @@ namespace c_d
             // Label7
             // 
             Label7.AutoSize = true;
-            Label7.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label7.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label7.Location = new Point(8, 8);
             Label7.Name = "Label7";
             Label7.Size = new Size(114, 17);
@@ -372,7 +371,7 @@ namespace c_d
             // Label10
             // 
             Label10.AutoSize = true;
-            Label10.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label10.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label10.Location = new Point(16, 40);
             Label10.Name = "Label10";
             Label10.Size = new Size(118, 17);
@@ -382,7 +381,7 @@ namespace c_d
             // Label9
             // 
             Label9.AutoSize = true;
-            Label9.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label9.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label9.Location = new Point(8, 8);
             Label9.Name = "Label9";
             Label9.Size = new Size(102, 17);
@@ -392,7 +391,7 @@ namespace c_d
             // Label6
             // 
             Label6.BackColor = Color.Gold;
-            Label6.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label6.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label6.ForeColor = Color.Red;
             Label6.Location = new Point(16, 88);
             Label6.Name = "Label6";
@@ -404,7 +403,7 @@ namespace c_d
             // 
             Label8.AutoSize = true;
             Label8.BackColor = Color.Gold;
-            Label8.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label8.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label8.ForeColor = Color.Red;
             Label8.Location = new Point(16, 64);
             Label8.Name = "Label8";
@@ -423,7 +422,7 @@ namespace c_d
             // 
             // Label12
             // 
-            Label12.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+            Label12.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
             Label12.Location = new Point(16, 120);
             Label12.Name = "Label12";
             Label12.Size = new Size(216, 40);
