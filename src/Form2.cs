@@ -468,7 +468,7 @@ namespace c_d
                 // click does nothing visible.
                 System.Diagnostics.Process.Start("mailto:support@vendor.example");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -481,7 +481,7 @@ namespace c_d
                 // dialog stays open and shows no error.
                 System.Diagnostics.Process.Start("http://vendor.example");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -494,7 +494,7 @@ namespace c_d
                 // only positions the page and is not sent to the server.
                 System.Diagnostics.Process.Start("http://www.sharebank.net/en/reg.php?softid=YOUR_SOFT_ID#order");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -511,7 +511,7 @@ namespace c_d
                 // failures are swallowed here as in the other link handlers.
                 System.Diagnostics.Process.Start("http://vendor.example/products/products.php#numeral_encryptor");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
