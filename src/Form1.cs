@@ -79,15 +79,14 @@ namespace c_d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var eventHandler = new EventHandler(this.Button1_Click);
 				if (this._Button1 != null)
 				{
-					this._Button1.Click -= eventHandler;
+					this._Button1.Click -= this.Button1_Click;
 				}
 				this._Button1 = value;
 				if (this._Button1 != null)
 				{
-					this._Button1.Click += eventHandler;
+					this._Button1.Click += this.Button1_Click;
 				}
 			}
 		}
@@ -102,15 +101,14 @@ namespace c_d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var eventHandler = new EventHandler(this.Button2_Click);
 				if (this._Button2 != null)
 				{
-					this._Button2.Click -= eventHandler;
+					this._Button2.Click -= this.Button2_Click;
 				}
 				this._Button2 = value;
 				if (this._Button2 != null)
 				{
-					this._Button2.Click += eventHandler;
+					this._Button2.Click += this.Button2_Click;
 				}
 			}
 		}
@@ -275,15 +273,14 @@ namespace c_d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var eventHandler = new EventHandler(this.Button3_Click);
 				if (this._Button3 != null)
 				{
-					this._Button3.Click -= eventHandler;
+					this._Button3.Click -= this.Button3_Click;
 				}
 				this._Button3 = value;
 				if (this._Button3 != null)
 				{
-					this._Button3.Click += eventHandler;
+					this._Button3.Click += this.Button3_Click;
 				}
 			}
 		}
@@ -298,15 +295,14 @@ namespace c_d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var eventHandler = new EventHandler(this.Button4_Click);
 				if (this._Button4 != null)
 				{
-					this._Button4.Click -= eventHandler;
+					this._Button4.Click -= this.Button4_Click;
 				}
 				this._Button4 = value;
 				if (this._Button4 != null)
 				{
-					this._Button4.Click += eventHandler;
+					this._Button4.Click += this.Button4_Click;
 				}
 			}
 		}
@@ -377,21 +373,18 @@ namespace c_d
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var eventHandler = new EventHandler(this.TextBox1_MouseHover);
-				EventHandler value2 = new EventHandler(this.TextBox1_MouseLeave);
-				var eventHandler2 = new EventHandler(this.TextBox1_DoubleClick);
 				if (this._TextBox1 != null)
 				{
-					this._TextBox1.MouseHover -= eventHandler;
-					this._TextBox1.MouseLeave -= value2;
-					this._TextBox1.DoubleClick -= eventHandler2;
+					this._TextBox1.MouseHover -= this.TextBox1_MouseHover;
+					this._TextBox1.MouseLeave -= this.TextBox1_MouseLeave;
+					this._TextBox1.DoubleClick -= this.TextBox1_DoubleClick;
 				}
 				this._TextBox1 = value;
 				if (this._TextBox1 != null)
 				{
-					this._TextBox1.MouseHover += eventHandler;
-					this._TextBox1.MouseLeave += value2;
-					this._TextBox1.DoubleClick += eventHandler2;
+					this._TextBox1.MouseHover += this.TextBox1_MouseHover;
+					this._TextBox1.MouseLeave += this.TextBox1_MouseLeave;
+					this._TextBox1.DoubleClick += this.TextBox1_DoubleClick;
 				}
 			}
 		}
