@@ -1327,29 +1327,29 @@ namespace c_d
 				RijndaelManaged rijndaelManaged = new RijndaelManaged();
 				this.Button4.Enabled = false;
 				this.text6.Enabled = false;
-				FileStream fileStream2 = new FileStream(this.encryptfile, FileMode.Open, FileAccess.Read);
+				FileStream fileStream = new FileStream(this.encryptfile, FileMode.Open, FileAccess.Read);
 				byte[] entered = new byte[256];
 				byte len2 = checked((byte)Strings.Len(this.TextBox1.Text));
 				for (byte b2 = 1; b2 <= len2; b2 = checked((byte)(b2 + 1)))
 				{
 					entered[b2] = Conversions.ToByte(Strings.Mid(this.TextBox1.Text, b2, 1));
 				}
-				fileStream2.Position = 48L;
-				if (fileStream2.ReadByte() == -1)
+				fileStream.Position = 48L;
+				if (fileStream.ReadByte() == -1)
 				{
 					Interaction.MsgBox("This file is corrupt and cannot be decrypted !", MsgBoxStyle.Critical, "Warning!!!");
-					fileStream2.Close();
+					fileStream.Close();
 					return;
 				}
-				fileStream2.Position = 48L;
-				byte storedLength = checked((byte)fileStream2.ReadByte());
+				fileStream.Position = 48L;
+				byte storedLength = checked((byte)fileStream.ReadByte());
 				byte[] stored = new byte[256];
 				for (byte b5 = 1; b5 <= storedLength; b5 = checked((byte)(b5 + 1)))
 				{
-					fileStream2.Position = (long)checked(b5 + 48);
-					stored[b5] = checked((byte)(fileStream2.ReadByte() ^ storedLength));
+					fileStream.Position = checked(b5 + 48);
+					stored[b5] = checked((byte)(fileStream.ReadByte() ^ storedLength));
 				}
-				bool flag = false;
+				bool matches = false;
 				if (storedLength == Strings.Len(this.TextBox1.Text))
 				{
 					byte b6 = 1;
@@ -1358,11 +1358,11 @@ namespace c_d
 					{
 						if (entered[b6] == stored[b7])
 						{
-							flag = true;
+							matches = true;
 						}
 						else
 						{
-							flag = false;
+							matches = false;
 							break;
 						}
 						b6 = checked((byte)(b6 + 1));
@@ -1371,43 +1371,43 @@ namespace c_d
 				}
 				else
 				{
-					flag = false;
+					matches = false;
 				}
-				if (!flag)
+				if (!matches)
 				{
 					Interaction.MsgBox("The password you entered is incorrect. Please try again .", MsgBoxStyle.Critical, "Warning");
 					this.TextBox1.Text = "";
-					fileStream2.Close();
+					fileStream.Close();
 				}
 				else
 				{
-					FileStream fileStream = new FileStream(this.decryptfile, FileMode.Create);
-					this.ProgressBar1.Maximum = checked((int)fileStream2.Length);
-					fileStream2.Position = 0L;
+					FileStream stream = new FileStream(this.decryptfile, FileMode.Create);
+					this.ProgressBar1.Maximum = checked((int)fileStream.Length);
+					fileStream.Position = 0L;
 					byte[] key = new byte[32];
 					byte[] iv = new byte[16];
-					fileStream2.Read(key, 0, 32);
+					fileStream.Read(key, 0, 32);
 					this.ProgressBar1.Value = checked(this.ProgressBar1.Value + 32);
-					fileStream2.Read(iv, 0, 16);
+					fileStream.Read(iv, 0, 16);
 					this.ProgressBar1.Value = checked(this.ProgressBar1.Value + 16);
-					fileStream2.Position = checked(fileStream2.Position + 1L + storedLength);
-					CryptoStream cryptoStream = new CryptoStream(fileStream2, rijndaelManaged.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+					fileStream.Position = checked(fileStream.Position + 1L + storedLength);
+					CryptoStream cryptoStream = new CryptoStream(fileStream, rijndaelManaged.CreateDecryptor(key, iv), CryptoStreamMode.Read);
 					byte[] buffer = new byte[checked((int)this.rate + 1)];
-					int remainder = checked((int)((fileStream2.Length - 48L - storedLength - 1L) % this.rate));
+					int remainder = checked((int)((fileStream.Length - 48L - storedLength - 1L) % this.rate));
 					int blocks;
 					if (remainder < 50)
 					{
-						blocks = checked((int)((fileStream2.Length - 48L - storedLength - 1L) / this.rate - 1L));
+						blocks = checked((int)((fileStream.Length - 48L - storedLength - 1L) / this.rate - 1L));
 					}
 					else
 					{
-						blocks = checked((int)((fileStream2.Length - 48L - storedLength - 1L) / this.rate));
+						blocks = checked((int)((fileStream.Length - 48L - storedLength - 1L) / this.rate));
 					}
 					this.StatusBarPanel1.Text = "Decrypting file :  " + this.encryptfile;
 					for (int block = 1; block <= blocks; block = checked(block + 1))
 					{
 						cryptoStream.Read(buffer, 0, checked((int)this.rate));
-						fileStream.Write(buffer, 0, checked((int)this.rate));
+						stream.Write(buffer, 0, checked((int)this.rate));
 						this.ProgressBar1.Value = checked((int)(this.ProgressBar1.Value + this.rate));
 						this.Text = "Progress: " + Conversions.ToString(Math.Round((double)this.ProgressBar1.Value / (double)this.ProgressBar1.Maximum * 100.0)) + "%";
 					}
@@ -1418,13 +1418,13 @@ namespace c_d
 						{
 							break;
 						}
-						fileStream.WriteByte(checked((byte)current));
+						stream.WriteByte(checked((byte)current));
 						this.ProgressBar1.Value = checked(this.ProgressBar1.Value + 1);
 						this.Text = "Progress: " + Conversions.ToString(Math.Round((double)this.ProgressBar1.Value / (double)this.ProgressBar1.Maximum * 100.0)) + "%";
 					}
-					fileStream.Close();
+					stream.Close();
 					cryptoStream.Close();
-					fileStream2.Close();
+					fileStream.Close();
 					if (this.ProgressBar1.Value < this.ProgressBar1.Maximum)
 					{
 						this.ProgressBar1.Value = this.ProgressBar1.Maximum;
